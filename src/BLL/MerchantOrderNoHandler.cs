@@ -15,7 +15,7 @@ namespace WeChatPamt_BLL
         public string Gen_MchOdeNo(string str_Par_AgntName, string str_Par_BussType)
         {
             //实例化商户订单号并定义商户订单号依次规则：代理商+业务类型+年月日时分秒+四位随机数
-            string str_Loc_MchOdeNo = str_Par_AgntName + @"_" + str_Par_BussType + @"_"+ DateTime.Now.ToString(@"yyMMddHHmmss") + @"_"+ new Random().Next(1000, 10000);
+            string str_Loc_MchOdeNo = str_Par_AgntName + @"_" + str_Par_BussType + @"_"+ DateTime.Now.ToString(@"yyMMddHHmmss") + @"_"+ new Random(Guid.NewGuid().GetHashCode()).Next(1000, 10000);
             //返回参数
             return str_Loc_MchOdeNo;
         }
