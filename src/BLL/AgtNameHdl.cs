@@ -11,17 +11,13 @@ namespace WeChatPamt_BLL
         /// <returns>参数列表中代理名称的字符串数组</returns>
         public string[,] Get_AgntName(string str_Par_NameSpac)
         {
-            //实例化返回参数定义
-            string[,] str_Arr_AgntName;
             //实例化并定义代理名称
-            string[,] str_Loc_AgntName = new string[1, 2]
+            string[,] str_Arr_AgntName = new string[1, 2]
                 {
                     {
                         "AgntName", str_Par_NameSpac.Substring(str_Par_NameSpac.LastIndexOf(".", System.StringComparison.Ordinal) + 1)
                     }
                 };
-            //赋值返回参数
-            str_Arr_AgntName = str_Loc_AgntName;
             //返回参数
             return str_Arr_AgntName;
         }
@@ -32,23 +28,21 @@ namespace WeChatPamt_BLL
             try
             {
                 joNT_ParsArgs = (JObject)JsonConvert.DeserializeObject(str_Par_ArgsCont);
-                string[,] str_Loc_AgntName = new string[1, 2]
+                str_Arr_AgntName = new string[1, 2]
                 {
                     {
                         "AgntName", joNT_ParsArgs["AgntName"].ToString()
                     }
                 };
-                str_Arr_AgntName = str_Loc_AgntName;
             }
             catch (System.Exception)
             {
-                string[,] str_Loc_AgntName = new string[1, 2]
+                str_Arr_AgntName = new string[1, 2]
                 {
                     {
                         "AgntName", string.Empty
                     }
                 };
-                str_Arr_AgntName = str_Loc_AgntName; ;
             }
             return str_Arr_AgntName;
         }

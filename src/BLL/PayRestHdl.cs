@@ -19,23 +19,21 @@ namespace WeChatPamt_BLL
             try
             {
                 joNT_ParsArgs = (JObject)JsonConvert.DeserializeObject(str_Par_ArgsCont);
-                string[,] str_Loc_PamtRest = new string[1, 2]
+                str_Arr_PamtRest = new string[1, 2]
                 {
                     {
                         "PamtRest", joNT_ParsArgs["PamtRest"].ToString()
                     }
                 };
-                str_Arr_PamtRest = str_Loc_PamtRest;
             }
             catch (System.Exception)
             {
-                string[,] str_Loc_PamtRest = new string[1, 2]
+                str_Arr_PamtRest = new string[1, 2]
                 {
                     {
                         "PamtRest", string.Empty
                     }
                 };
-                str_Arr_PamtRest = str_Loc_PamtRest; ;
             }
             return str_Arr_PamtRest;
         }

@@ -11,19 +11,15 @@ namespace WeChatPamt_BLL
         /// <returns>交易类型的二维数组</returns>
         public string[,] Obt_TadeType(string str_Par_ArgsCont)
         {
-            //实例化返回值
-            string[,] str_Arr_TadeType;
-            //解析jsoN字符串为不完全的数据集
+            //解析JSON字符串为不完全的数据集
             JObject joNT_ParsArgs = (JObject)JsonConvert.DeserializeObject(str_Par_ArgsCont);
             //实例化并获取交易类型
-            string[,] str_Loc_TadeType = new string[1, 2]
+            string[,] str_Arr_TadeType = new string[1, 2]
                 {
                     {
                         "TadeType", joNT_ParsArgs["TadeType"].ToString()
                     }
                 };
-            //赋值返回值
-            str_Arr_TadeType = str_Loc_TadeType;
             //返回参数
             return str_Arr_TadeType;
         }
