@@ -28,10 +28,8 @@ namespace WeChatPamt_BLL
             //判断页面上图片是否显示
             if (img_Par_ImgeCtrl.Visible)
                 return;
-            //赋值
-            bool bol_Loc_ImgeVsbl = true;
             //设置图片控件
-            img_Par_ImgeCtrl.Visible = bol_Loc_ImgeVsbl;
+            img_Par_ImgeCtrl.Visible = true;
         }
     }
 }
