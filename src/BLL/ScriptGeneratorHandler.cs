@@ -39,20 +39,11 @@ namespace WeChatPamt_BLL
             string[,] asz_Loc_PamtSets;
             StringBuilder sTB_CocnStrF, sTB_CocnStrS;
             int int_Loc_Count;
-            //赋值部分输入参数
-            string[,] str_Loc_PamtSets = new string[1, 2]
-                {
-                    {
-                        string.Empty, string.Empty
-                    }
-                };
-            //赋值部分输入参数
-            asz_Loc_PamtSets = str_Loc_PamtSets;
             //实例化字符串连接类
             sTB_CocnStrF = new StringBuilder();
             sTB_CocnStrS = new StringBuilder();
             //赋值部分输入参数
-            str_Loc_PamtSets = new string[1, 2]
+            string[,] str_Loc_PamtSets = new string[1, 2]
                 {
                     {
                         "PamtRest", "PamtFail"
